@@ -533,6 +533,10 @@ namespace Degree
                 // separator and the dashes are removed.
                 m_year = m_year.Replace("至", ",");
                 m_year = m_year.Replace("-", "");
+                // Split before saving: a range without the separator throws here, before the file
+                // is changed.
+                Common.endDate = m_year.Split(',')[1];
+                Common.startDate = m_year.Split(',')[0];
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
                 doc.Load(Application.StartupPath + "\\Config\\Config.xml");
@@ -542,14 +546,9 @@ namespace Degree
                 node1.InnerText = m_name;
                 XmlNode node2 = doc.SelectSingleNode("SystemInfo/workyear");
                 node2.InnerText = m_year;
-                // The file is saved before the Common fields are set. If the split below throws,
-                // the file is already changed, yet the method returns false and Common keeps the
-                // old start and end dates.
                 doc.Save(Application.StartupPath + "\\Config\\Config.xml");
                 Common.unitCode = m_code;
                 Common.unitName = m_name;
-                Common.startDate = m_year.Split(',')[0];
-                Common.endDate = m_year.Split(',')[1];
                 return true;
             }
             catch
