@@ -159,7 +159,7 @@ namespace Degree
                             }
 
                             AddErrMsg(dt.Rows[j][0].ToString(), dt.Rows[j][1].ToString(), dt.Rows[j][2].ToString(), dt.Rows[j][3].ToString(),
-                                dt.Rows[j][4].ToString(), errMsg, isPassCheck);
+                                Common.degreeIndex == 9 ? "" : dt.Rows[j][4].ToString(), errMsg, isPassCheck);
                         }
                     }
                 }
