@@ -104,6 +104,8 @@ namespace Degree
         private void btnCollect_Click(object sender, EventArgs e)
         {
             new FrmCollect().ShowDialog();
+            // FrmCollect sets Common.degreeIndex from its own combo box.
+            Common.degreeIndex = this.cboDegreeType.SelectedIndex;
         }
 
         /// <summary>
