@@ -26,14 +26,19 @@ namespace Degree.Tests
             return record.Where(p => !changes.Any(c => c.Split('=')[0] == p.Split('=')[0])).Concat(changes).ToArray();
         }
 
-        /// <summary>Loads the table as the main window does and runs checkData.</summary>
-        private static DataTable Check(int degreeIndex, string folder, string photoPath, out CheckDegree check)
+        /// <summary>Picks the degree type, its table in the folder and the photo folder, as the main window does.</summary>
+        private static void Choose(int degreeIndex, string folder, string photoPath)
         {
             Common.degreeIndex = degreeIndex;
             Common.dbfPath = folder;
             Common.dbfName = Common.DegreePingyin[degreeIndex];
             Common.degreeDataTable = new DBFManager().getDBF(Common.dbfPath, "select * from " + Common.dbfName);
             Common.FormPhotoPath = photoPath;
+        }
+
+        private static DataTable Check(int degreeIndex, string folder, string photoPath, out CheckDegree check)
+        {
+            Choose(degreeIndex, folder, photoPath);
             check = new CheckDegree();
             check.onDownLoadProgress += delegate { };
             return check.checkData();
@@ -119,11 +124,7 @@ namespace Degree.Tests
             {
                 string folder = TestData.NewFolder();
                 TestData.MakeTable(folder, degreeIndex, new[] { "xm=张三" });
-                Common.degreeIndex = degreeIndex;
-                Common.dbfPath = folder;
-                Common.dbfName = Common.DegreePingyin[degreeIndex];
-                Common.degreeDataTable = new DBFManager().getDBF(Common.dbfPath, "select * from " + Common.dbfName);
-                Common.FormPhotoPath = "";
+                Choose(degreeIndex, folder, "");
                 CheckDegree check = new CheckDegree();
                 check.getCheckRules();
                 foreach (string sql in (List<string>)listSql.GetValue(check))
