@@ -151,7 +151,7 @@ namespace Degree
                                     zydm = dt.Rows[j]["zydm"].ToString().Trim();
                                     continue;
                                 }
-                                else if (name == dt.Rows[j]["xm"].ToString().Trim() && zjhm == dt.Rows[j]["zjhm"].ToString().Trim() && !zydm.Equals(dt.Rows[j]["zydm"]))
+                                else if (name == dt.Rows[j]["xm"].ToString().Trim() && zjhm == dt.Rows[j]["zjhm"].ToString().Trim() && !zydm.Equals(dt.Rows[j]["zydm"].ToString().Trim()))
                                 {
                                     //与记下的记录为同一个人时，同时也要跳过
                                     continue;
@@ -621,9 +621,8 @@ namespace Degree
         {
             //考生号的字段名
             string condition = "ksh";
-            // codes is the whole comma-separated list as one string and membership is tested with
-            // Contains on it. An empty value always passes, since every string contains the empty
-            // string.
+            // codes is the whole comma-separated list as one string; a value is in it when its
+            // quoted form is, so an empty value or part of a code does not pass.
             if (Common.degreeIndex == 1)
             {
                 condition = "sqh";
@@ -646,13 +645,13 @@ namespace Degree
                         codes = CodeManager.codeTables["codesecondsubject"].ToString();
                     }
 
-                    if (!codes.Contains(zydm))
+                    if (!codes.Contains("'" + zydm + "'"))
                     {
                         AddErrMsg(Common.degreeDataTable.Rows[i]["xm"].ToString(), Common.degreeDataTable.Rows[i]["zjhm"].ToString(), Common.degreeDataTable.Rows[i][condition].ToString(),
                             Common.degreeDataTable.Rows[i]["xwlbm"].ToString(), Common.degreeDataTable.Rows[i]["zydm"].ToString(), errMsg, 0);
                     }
                 }
-                else if (!codes.Contains(Common.degreeDataTable.Rows[i][colName].ToString().Trim()))
+                else if (!codes.Contains("'" + Common.degreeDataTable.Rows[i][colName].ToString().Trim() + "'"))
                 {
                     if (Common.degreeIndex == 9)
                     {
@@ -1390,7 +1389,7 @@ namespace Degree
             {
                 if (Common.degreeIndex == 4)
                 {
-                    if (CodeManager.conferDegreeSort23.Length > 0)//判断是否存在此资格
+                    if (CodeManager.conferEjxk32sq3.Length > 0)//判断是否存在此资格
                     {
                         SetSql(9, "申请学位学生类别与二级学科对应有误或在此类别下没有授权", "yjxksy='否' and len(zydm)=6 and sqxwxslbm='3' and zydm not in (" + CodeManager.conferEjxk32sq3 + ")");
                     }

@@ -188,7 +188,7 @@ namespace Degree
                 for (int i = 0; i < code.Rows.Count; i++)
                 {
                     //专业不重复
-                    if (!xszyConfer.Contains(code.Rows[i]["zydm"].ToString()))
+                    if (!xszyConfer.Contains("'" + code.Rows[i]["zydm"].ToString() + "'"))
                     {
                         xszyConfer += "'" + code.Rows[i]["zydm"].ToString() + "',";
                     }
@@ -244,6 +244,9 @@ namespace Degree
         /// </summary>
         public static void intiZyConferLy()
         {
+            // Reset first so a reload does not append to the previous list.
+            conferDegreeSort23 = "";
+            conferDegreeSort33 = "";
             string codeFile = Application.StartupPath + @"\code\codeaccreditspecialty.xml";
             DataTable code = null;
             code = GetDataTableFromXML(codeFile);
@@ -269,7 +272,7 @@ namespace Degree
                         sb23.Append(",'" + code.Rows[i]["SPECIALTYDOMAINCODE"].ToString() + "'");
                     }
                     //学位类别多个不重复的
-                    if (!conferDegreeSort23.Contains(code.Rows[i]["DEGREECODE"].ToString()))
+                    if (!conferDegreeSort23.Contains("'" + code.Rows[i]["DEGREECODE"].ToString() + "'"))
                     {
                         conferDegreeSort23 += "'" + code.Rows[i]["DEGREECODE"].ToString() + "',";
                     }
@@ -285,7 +288,7 @@ namespace Degree
                         sb33.Append(",'" + code.Rows[i]["SPECIALTYDOMAINCODE"].ToString() + "'");
                     }
                     //学位类别多个不重复的
-                    if (!conferDegreeSort33.Contains(code.Rows[i]["DEGREECODE"].ToString()))
+                    if (!conferDegreeSort33.Contains("'" + code.Rows[i]["DEGREECODE"].ToString() + "'"))
                     {
                         conferDegreeSort33 += "'" + code.Rows[i]["DEGREECODE"].ToString() + "',";
                     }

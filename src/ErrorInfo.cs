@@ -17,31 +17,30 @@ namespace Degree
         private string xwlbm;
 
         /// <summary>
-        /// Reading this property changes the stored value: a 3-character code is replaced by its
-        /// name from CodeManager.hsDegreeSort, and anything else gets the invalid-category text
-        /// appended. A second read of a code of length 3 that looked up fine now holds the name,
-        /// and any other value gains the suffix again on every read.
+        /// Reading this property gives the name of a 3-character code from CodeManager.hsDegreeSort,
+        /// and anything else with the invalid-category text appended; the stored code is kept.
         /// </summary>
         public string Xwlbm
         {
             get
             {
+                string xwlbm = this.xwlbm;
                 if (this.xwlbm.Length == 3)
                 {
                     try
                     {
                         // Throws when hsDegreeSort holds no such key (ToString on null), so an
                         // unknown 3-character code falls into the catch and is marked invalid.
-                        this.xwlbm = CodeManager.hsDegreeSort[this.xwlbm].ToString().Trim();
+                        xwlbm = CodeManager.hsDegreeSort[this.xwlbm].ToString().Trim();
                     }
                     catch
                     {
-                        this.xwlbm += " 此为非法的学位类别";
+                        xwlbm += " 此为非法的学位类别";
                     }
                 }
                 else
                 {
-                    this.xwlbm += " 此为非法的学位类别";
+                    xwlbm += " 此为非法的学位类别";
                 }
                 return xwlbm;
             }

@@ -117,9 +117,11 @@ namespace Degree
             if (success)
             {
 
-                DirectoryInfo dir = new DirectoryInfo(dbfPath);
-                // Only direct sub-folders are searched, and those without the table are skipped.
-                DirectoryInfo[] dirs = dir.GetDirectories();
+                // Only direct sub-folders are searched, and those without the table are skipped; no
+                // data folder merges no tables.
+                DirectoryInfo[] dirs = new DirectoryInfo[0];
+                if (dbfPath != "")
+                    dirs = new DirectoryInfo(dbfPath).GetDirectories();
                 for (int i = 0; i < dirs.Length; i++)
                 {
                     string filePath = dirs[i].FullName + "\\" + path;
@@ -135,8 +137,10 @@ namespace Degree
                     }
                 }
 
-                DirectoryInfo zPath = new DirectoryInfo(collectPath);
-                DirectoryInfo[] colectDirs = zPath.GetDirectories();
+                // No photo folder merges no photos.
+                DirectoryInfo[] colectDirs = new DirectoryInfo[0];
+                if (collectPath != "")
+                    colectDirs = new DirectoryInfo(collectPath).GetDirectories();
                 for (int i = 0; i < colectDirs.Length; i++)
                 {
                     DirectoryInfo info = new DirectoryInfo(colectDirs[i].FullName + "\\" + Common.DegreePingyin[Common.degreeIndex]);

@@ -51,6 +51,11 @@ namespace Degree.Tests
                 Assert.Equal("20250101", Common.startDate);
                 Assert.Equal("20251231", Common.endDate);
                 Assert.Equal("10888,新大学", CodeManager.GetUniversityInfo());
+                // The main window reloads the conditions after saving; lists of the last load are replaced.
+                CodeManager.conferDegreeSort23 = CodeManager.conferDegreeSort33 = "'251'";
+                CodeManager.ChangeUnitLoadCode();
+                Assert.Equal("'255','254'", CodeManager.conferDegreeSort23);
+                Assert.Equal("'355','352','353'", CodeManager.conferDegreeSort33);
 
                 Assert.False(CodeManager.SetUniversityInfo("10777", "旧大学", "20250101"));
                 Assert.Equal(saved, File.ReadAllText(config));
