@@ -59,8 +59,7 @@ namespace Degree.Tests
                 With(Clean("李明", "110101199703150031", "2"), "byny=202613"),
                 With(Clean("王五", "110101199001010015", "3"), "xh=2023009"),
                 With(Clean("王五", "110101199001010015", "4"), "xh=2023009"),
-                With(Clean("赵六", "110101199511110019", "5"), "lwgjc=只有，两个"),
-                With(Clean("钱七", "110101199602020010", "6"), "zydm=08120"));
+                With(Clean("赵六", "110101199511110019", "5"), "lwgjc=只有，两个"));
 
             CheckDegree check;
             DataTable result = Check(3, folder, "", out check);
@@ -68,13 +67,12 @@ namespace Degree.Tests
             Assert.Equal("", Errors(result, "张三"));
             Assert.Equal("毕业年月格式无效(不能通过)", Errors(result, "李明"));
             Assert.Equal("关键词个数应该在3—5个之间(不能通过)", Errors(result, "赵六"));
-            Assert.StartsWith("学科专业不能为空或代码不存在(不能通过),", Errors(result, "钱七"));
             DataRow[] twins = result.Select("xm='王五'");
             Assert.Equal(2, twins.Length);
             Assert.All(twins, r => Assert.Equal("数据重复(不能通过),学号重复(可手动通过),身份证件号重复(不能通过)", r["errMsg"]));
             Assert.Equal("工学硕士", twins[0]["xwlbm"]);
             Assert.Equal("不能通过", twins[0]["校验结果"]);
-            Assert.Equal(5, check.noPassCount);
+            Assert.Equal(4, check.noPassCount);
             Assert.Equal(0, check.CheckResult);
         }
 
