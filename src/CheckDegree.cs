@@ -12,16 +12,16 @@ namespace Degree
         #region 定义进度条事件
 
         public delegate void dDownloadProgress(int current, int total);
-        private dDownloadProgress onDownLoadProgressOnDownLoadProgress;
+        private dDownloadProgress onDownLoadProgressHandler;
         public event dDownloadProgress onDownLoadProgress
         {
             add
             {
-                onDownLoadProgressOnDownLoadProgress += value;
+                onDownLoadProgressHandler += value;
             }
             remove
             {
-                onDownLoadProgressOnDownLoadProgress -= value;
+                onDownLoadProgressHandler -= value;
             }
         }
 
@@ -84,7 +84,7 @@ namespace Degree
                 CurProgress = i + 1;
                 // The delegate is invoked directly, so a handler must be attached to
                 // onDownLoadProgress before checkData runs.
-                onDownLoadProgressOnDownLoadProgress(CurProgress, Maximum); //進度條
+                onDownLoadProgressHandler(CurProgress, Maximum); //進度條
 
                 string sql = listSql[i];
                 if (sql != null && sql.Length > 1)
@@ -166,7 +166,7 @@ namespace Degree
             }
 
             CurProgress = CurProgress + 1;
-            onDownLoadProgressOnDownLoadProgress(CurProgress, Maximum); //進度條
+            onDownLoadProgressHandler(CurProgress, Maximum); //進度條
 
             // CheckAccredit2 runs after the SQL rules, so its message is appended to any entry
             // already held for the same record.
@@ -176,7 +176,7 @@ namespace Degree
             }
 
             CurProgress = CurProgress + 1;
-            onDownLoadProgressOnDownLoadProgress(CurProgress, Maximum); //進度條
+            onDownLoadProgressHandler(CurProgress, Maximum); //進度條
 
             //返回的错误结果
             DataTable resultDT = new DataTable();
@@ -305,14 +305,13 @@ namespace Degree
                     val_result[6] = "不能通过";
                 }
 
-                resultDT.NewRow();
                 // The seven values fill the columns in the order they were added: xm, zjhm, ksh,
                 // errMsg, xwlbm, zydm, 校验结果.
                 resultDT.Rows.Add(val_result);
             }
 
             CurProgress = CurProgress + 1;
-            onDownLoadProgressOnDownLoadProgress(CurProgress, Maximum); //進度條
+            onDownLoadProgressHandler(CurProgress, Maximum); //進度條
 
             return resultDT;
         }
@@ -344,7 +343,7 @@ namespace Degree
                 //判断集合中是否已有相同的数据
                 for (int i = 0; i < listMsg.Count; i++)
                 {
-                    ErrorInfo temp = (ErrorInfo)listMsg[i];
+                    ErrorInfo temp = listMsg[i];
                     if (temp.Zjhm == zjhm.Trim() && temp.Ksh == ksh.Trim()
                         && temp.Zydm == zydm.Trim())
                     {
@@ -371,8 +370,7 @@ namespace Degree
                                 // "B" gives "A,B". A message already contained leaves the entry
                                 // unchanged. So does a duplicate message once the entry says
                                 // possible double bachelor.
-                                errInfo.ErrorMsg = temp.ErrorMsg + "," + errMsg;
-                                temp.ErrorMsg = errInfo.ErrorMsg;
+                                temp.ErrorMsg = temp.ErrorMsg + "," + errMsg;
                             }
                         }
 
@@ -1164,8 +1162,8 @@ namespace Degree
                 SetSql(10, "考试方式为“单独考试”、“推荐免试”、“全国统考(联考)”、“其它”的学生毕业年月不能为空", " empty(byny) and KSFSM in ('01','02','03','99')");
 
                 //对应数据库codeaccreditspecialty中
-                string xwlm = System.Windows.Forms.Application.StartupPath + "\\code\\codeaccreditspecialty.xml";
-                DataTable dt = CodeManager.GetDataTableFromXML(xwlm);
+                string codeFile = System.Windows.Forms.Application.StartupPath + "\\code\\codeaccreditspecialty.xml";
+                DataTable dt = CodeManager.GetDataTableFromXML(codeFile);
 
                 // For each record the inner loop stops at the first level "33" row with the same
                 // degree code and a non-empty domain code. A record with an empty zyxwlym then
@@ -1465,10 +1463,10 @@ namespace Degree
                 condition = "sqh";
             }
 
-            bool rztf = false;
+            bool found = false;
             for (int i = 0; i < Common.degreeDataTable.Rows.Count; i++)
             {
-                rztf = false;
+                found = false;
                 // Only "是" with a 4-character zydm or "否" with a 6-character zydm is checked. A
                 // match needs the subject code and the degree code in the same ComboinfoRows row.
                 if (Common.degreeDataTable.Rows[i]["yjxksy"].ToString().Trim() == "是" && Common.degreeDataTable.Rows[i]["zydm"].ToString().Trim().Length == 4)
@@ -1481,12 +1479,12 @@ namespace Degree
                     {
                         if (CodeManager.ComboinfoRows[j]["FIRSTSUBJECTCODE"].ToString() == zydm && CodeManager.ComboinfoRows[j]["DEGREECODE"].ToString() == xwlbm)
                         {
-                            rztf = true;
+                            found = true;
                             break;
                         }
                     }
 
-                    if (!rztf)
+                    if (!found)
                     {
                         AddErrMsg(Common.degreeDataTable.Rows[i]["xm"].ToString(), Common.degreeDataTable.Rows[i]["zjhm"].ToString(), Common.degreeDataTable.Rows[i][condition].ToString(),
                             Common.degreeDataTable.Rows[i]["xwlbm"].ToString(), Common.degreeDataTable.Rows[i]["zydm"].ToString(), errMsg, 0);
@@ -1502,12 +1500,12 @@ namespace Degree
                     {
                         if (CodeManager.ComboinfoRows[j]["SECONDSUBJECTCODE"].ToString() == zydm && CodeManager.ComboinfoRows[j]["DEGREECODE"].ToString() == xwlbm)
                         {
-                            rztf = true;
+                            found = true;
                             break;
                         }
                     }
 
-                    if (!rztf)
+                    if (!found)
                     {
                         AddErrMsg(Common.degreeDataTable.Rows[i]["xm"].ToString(), Common.degreeDataTable.Rows[i]["zjhm"].ToString(), Common.degreeDataTable.Rows[i][condition].ToString(),
                             Common.degreeDataTable.Rows[i]["xwlbm"].ToString(), Common.degreeDataTable.Rows[i]["zydm"].ToString(), errMsg, 0);
