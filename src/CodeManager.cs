@@ -136,7 +136,7 @@ namespace Degree
             //加载硕博连读相关学位类别，专业学位相关专业领域有限制的
             initConferSubject();
             //加载学术学位专业领域策略的条件
-            intiZyConferLy();
+            initZyConferLy();
 
             ComboinfoRows = GetDataTableFromXML(Application.StartupPath + @"\code\comboinfo.xml").Select();
             //加载自设专业策略的条件
@@ -153,8 +153,7 @@ namespace Degree
             // Reset first so a reload does not append to the previous institution's list.
             conferZszy = "";
             string codeFile = Application.StartupPath + @"\code\CodeIndependentSpecialty.xml";
-            DataTable code = null;
-            code = GetDataTableFromXML(codeFile);
+            DataTable code = GetDataTableFromXML(codeFile);
             if (null != code)
             {
                 for (int i = 0; i < code.Rows.Count; i++)
@@ -181,8 +180,7 @@ namespace Degree
             // Reset first so a reload does not append to the previous list.
             xszyConfer = "";
             string codeFile = Application.StartupPath + @"\code\codeaccreditbachelor.xml";
-            DataTable code = null;
-            code = GetDataTableFromXML(codeFile);
+            DataTable code = GetDataTableFromXML(codeFile);
             if (code != null)
             {
                 for (int i = 0; i < code.Rows.Count; i++)
@@ -212,8 +210,7 @@ namespace Degree
             for (int j = 0; j < codeFiles.Length; j++)
             {
                 string codeFile = Application.StartupPath + @"\code\" + codeFiles[j] + ".xml";
-                DataTable code = null;
-                code = GetDataTableFromXML(codeFile);
+                DataTable code = GetDataTableFromXML(codeFile);
 
                 // No null check: any missing file throws. Duplicate CODE values throw on Add, as
                 // does a second call.
@@ -242,14 +239,13 @@ namespace Degree
         /// <summary>
         /// 初始化专业领域策略条件字符串值
         /// </summary>
-        public static void intiZyConferLy()
+        public static void initZyConferLy()
         {
             // Reset first so a reload does not append to the previous list.
             conferDegreeSort23 = "";
             conferDegreeSort33 = "";
             string codeFile = Application.StartupPath + @"\code\codeaccreditspecialty.xml";
-            DataTable code = null;
-            code = GetDataTableFromXML(codeFile);
+            DataTable code = GetDataTableFromXML(codeFile);
 
             if (code == null)
             {
@@ -313,7 +309,6 @@ namespace Degree
                     conferDegreeSort33 = conferDegreeSort33.Substring(0, conferDegreeSort33.Length - 1);
                 }
             }
-            code = null;
         }
         /// <summary>
         /// 初始化本硕专业限制条件
@@ -615,12 +610,10 @@ namespace Degree
                 doc.XmlResolver = null;
                 doc.Load(codeFile);
                 XmlNode node = doc.SelectSingleNode("ROWDATA");
-                int i = 0;
-                i = node.ChildNodes.Count;
                 for (int j = 0; j < node.ChildNodes.Count; j++)
                 {
-                    string code = node.ChildNodes[j].ChildNodes[0].InnerText.ToString().Trim().ToLower();
-                    string name = node.ChildNodes[j].ChildNodes[1].InnerText.ToString().Trim().ToLower();
+                    string code = node.ChildNodes[j].ChildNodes[0].InnerText.Trim().ToLower();
+                    string name = node.ChildNodes[j].ChildNodes[1].InnerText.Trim().ToLower();
                 }
                 return true;
             }
