@@ -65,14 +65,14 @@ namespace Degree
         {
             DBFManager dbfManager = new DBFManager();
             string dbfPath = this.txtDBFpath.Text; //数据文件DBF所在的根目录
-            string collectPath = txtZpPath.Text; //照片文件所在的根目录
+            string zpPath = txtZpPath.Text; //照片文件所在的根目录
             string cPath = this.txtCollectPath.Text; //汇总文件存放目录
 
 
 
             // Column definitions come from the degree type last picked in the combo box.
             DataRow[] rows = CodeManager.dsColInfos.Select("DEGREEINDEX='" + Common.DegreeTableNames[Common.degreeIndex] + "'");
-            StringBuilder str = new StringBuilder();
+            StringBuilder columns = new StringBuilder();
             string create = "";
             for (int i = 0; i < rows.Length; i++)
             {
@@ -83,12 +83,12 @@ namespace Degree
                 // body stay valid.
                 if (i != rows.Length - 1)
                 {
-                    str.Append(rows[i]["COLNAME"] + ",");
+                    columns.Append(rows[i]["COLNAME"] + ",");
                     create += rows[i]["COLNAME"] + " varchar(" + columnLength + ") null,";
                 }
                 else
                 {
-                    str.Append(rows[i]["COLNAME"]);
+                    columns.Append(rows[i]["COLNAME"]);
                     create += rows[i]["COLNAME"] + " varchar(" + columnLength + ") null";
                 }
             }
@@ -106,13 +106,13 @@ namespace Degree
             // An existing output table is kept, and each run appends more rows to it.
             if (!file.Exists)
             {
-                string create1 = "CREATE TABLE " + path + " (" + create + ")";
-                success = dbfManager.CreateDBF(cPath, create1);
+                string createSql = "CREATE TABLE " + path + " (" + create + ")";
+                success = dbfManager.CreateDBF(cPath, createSql);
             }
             // The photo folder is created even when the table could not be created.
-            DirectoryInfo photoFile = new DirectoryInfo(cPath + "\\" + Common.DegreePingyin[Common.degreeIndex]);
-            if (!photoFile.Exists)
-                photoFile.Create();
+            DirectoryInfo photoDir = new DirectoryInfo(cPath + "\\" + Common.DegreePingyin[Common.degreeIndex]);
+            if (!photoDir.Exists)
+                photoDir.Create();
 
             if (success)
             {
@@ -132,18 +132,18 @@ namespace Degree
                         // name reads that sub-folder's table while the target uses the full output
                         // path. The same column list on both sides keeps the columns paired in
                         // order.
-                        string sql = "insert into " + cPath + "\\" + path + " (" + str + ")select " + str + " from " + path;
+                        string sql = "insert into " + cPath + "\\" + path + " (" + columns + ")select " + columns + " from " + path;
                         dbfManager.ExecDBF(dirs[i].FullName + "\\", sql);
                     }
                 }
 
                 // No photo folder merges no photos.
-                DirectoryInfo[] colectDirs = new DirectoryInfo[0];
-                if (collectPath != "")
-                    colectDirs = new DirectoryInfo(collectPath).GetDirectories();
-                for (int i = 0; i < colectDirs.Length; i++)
+                DirectoryInfo[] zpDirs = new DirectoryInfo[0];
+                if (zpPath != "")
+                    zpDirs = new DirectoryInfo(zpPath).GetDirectories();
+                for (int i = 0; i < zpDirs.Length; i++)
                 {
-                    DirectoryInfo info = new DirectoryInfo(colectDirs[i].FullName + "\\" + Common.DegreePingyin[Common.degreeIndex]);
+                    DirectoryInfo info = new DirectoryInfo(zpDirs[i].FullName + "\\" + Common.DegreePingyin[Common.degreeIndex]);
                     if (info.Exists)
                     {
                         FileInfo[] jpgFiles = info.GetFiles("*.jpg");
